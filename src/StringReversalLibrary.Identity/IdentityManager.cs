@@ -1,0 +1,11 @@
+using System.Security.Principal;
+using System.Threading;
+
+namespace StringReversalLibrary.Identity {
+    public static class IdentityManager {
+        public static void AttachPrincipal(string ACSToken) {
+            var principal = new StringReversalPrincipal(ACSToken);
+            Thread.CurrentPrincipal = principal;
+        }
+    }
+}
