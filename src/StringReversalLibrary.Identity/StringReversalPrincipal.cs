@@ -39,9 +39,9 @@ namespace StringReversalLibrary.Identity {
         }
 
         public Dictionary<string, string> GetClaimSet() {
-            var formEncodedString = ACSToken.Split('&');
+            var nameValuePairs = ACSToken.Split('&');
             var claimSet = new Dictionary<string, string>();
-            formEncodedString.Aggregate(claimSet, (dict, keyValue) => {
+            nameValuePairs.Aggregate(claimSet, (dict, keyValue) => {
                 var split = keyValue.Split('=');
                 if (split.Length != 2) {
                     throw new ArgumentException("Invalid formEncodedstring - contains a name/value pair missing an = character");
