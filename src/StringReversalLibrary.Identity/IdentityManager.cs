@@ -4,8 +4,7 @@ using System.Threading;
 namespace StringReversalLibrary.Identity {
     public static class IdentityManager {
         public static void AttachPrincipal(string ACSToken) {
-            var principal = new StringReversalPrincipal(ACSToken);
-            Thread.CurrentPrincipal = principal;
+            Thread.CurrentPrincipal = new StringReversalPrincipal(ACSToken);
         }
     }
 }

@@ -11,8 +11,7 @@ namespace StringReversalLibrary.Identity {
             ACSToken = acsToken;
             ClaimSet = GetClaimSet();
             Roles = ClaimSet["roles"].Split('*');
-            var stringReversalIdentity = new StringReversalIdentity(int.Parse(ClaimSet["ServiceLevel"]), ClaimSet["CustomerId"]);
-            Identity = stringReversalIdentity;
+            Identity = new StringReversalIdentity(int.Parse(ClaimSet["ServiceLevel"]), ClaimSet["CustomerId"]);
         }
 
         public IIdentity Identity { get; private set; }
